@@ -62,6 +62,10 @@ public class Slender: MonoBehaviour
 
 			if(distance < MaxDistance)
 			{
+				DeadTimer();
+			}
+			else
+			{
 				deadTimerDown = _deadTimer;	
 			}
 	}
@@ -113,7 +117,7 @@ public class Slender: MonoBehaviour
 	}
 
 		public void Dead(){
-		
+		Application.LoadLevel(0);
 
 	}
 

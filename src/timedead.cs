@@ -133,7 +133,7 @@ public class timedead : MonoBehaviour
 			{
 				Application.Quit();
 			}
-			dayObjects.active=true;
+			nightObjects.active=true;
 		}
 
 		if(currentHour>-1&currentHour<8&!opt) 
@@ -152,7 +152,7 @@ public class timedead : MonoBehaviour
 			{
 				Application.Quit();
 			}
-			dayObjects.active=true;
+			nightObjects.active=true;
 		}
 
 		if(currentHour>7&currentHour<22&!opt) 
@@ -170,7 +170,7 @@ public class timedead : MonoBehaviour
 			{
 				Application.Quit();
 			}
-			nightObjects.active=true;
+			dayObjects.active=true;
 		}
 	}
 }
