@@ -11,8 +11,8 @@ public class guitext : MonoBehaviour
 
 	void OnGUI()
 	{
-				// Full-screen image drawn as a button. Its click result is ignored.
-				GUI.Button (new Rect(0,0,Screen.width,Screen.height),icon2);
+				// Full-screen image under the VK button.
+				GUI.Label (new Rect(0,0,Screen.width,Screen.height),icon2);
 					if(GUI.Button (new Rect(Screen.width-200,Screen.height-200,200,200),"VK"))
 					{
 						Application.OpenURL ("http://community.example/group");

@@ -1,0 +1,137 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// A scene of the named scripts, driven by commands read one a line, as the engine would drive it.
+/// </summary>
+public static class Scene
+{
+	const string Usage = "commands: frame [SECONDS] | click X Y | enter NAME [TAG] | exit NAME [TAG] | player X Y Z | set NAME.FIELD VALUE | show";
+	static bool started;
+
+	public static void Run(string[] scripts, TextReader input)
+	{
+		GameObject.all.Clear();
+		started = false;
+		GameObject player = new GameObject("Player");
+		player.tag = "Player";
+		player.AddComponent(typeof(Collider));
+		foreach (string script in scripts)
+		{
+			int count = GameObject.all.FindAll(o => o.components.Exists(c => c.GetType().Name == script)).Count;
+			new GameObject(count == 0 ? script : script + (count + 1)).AddComponent(typeof(Slender).Assembly.GetType(script, true));
+		}
+		foreach (GameObject holder in GameObject.all.ToArray())
+			foreach (Component script in holder.components)
+				foreach (FieldInfo slot in script.GetType().GetFields())
+					if (slot.GetValue(script) == null)
+						slot.SetValue(script, Fill(slot));
+		string line;
+		while ((line = input.ReadLine()) != null)
+		{
+			try
+			{
+				Command(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
+			}
+			catch (FormatException)
+			{
+				Console.WriteLine(Usage);
+			}
+		}
+	}
+
+	// What a scene would hold in an empty slot: a new object, a blank placeholder, or the script of
+	// that type in the scene.
+	static object Fill(FieldInfo slot)
+	{
+		Type type = slot.FieldType;
+		if (type == typeof(GameObject))
+		{
+			GameObject made = new GameObject(slot.Name);
+			made.active = false;
+			return made;
+		}
+		if (type == typeof(Texture2D))
+			return new Texture2D(1, 1) { name = slot.Name };
+		if (type == typeof(Font) || type == typeof(AudioClip))
+		{
+			UnityEngine.Object placeholder = (UnityEngine.Object)Activator.CreateInstance(type);
+			placeholder.name = slot.Name;
+			return placeholder;
+		}
+		foreach (GameObject holder in GameObject.all)
+		{
+			Component script = holder.components.Find(c => type.IsInstanceOfType(c));
+			if (script != null)
+				return script;
+		}
+		return null;
+	}
+
+	static void Command(string[] w)
+	{
+		if (w.Length == 0)
+			return;
+		if (w[0] != "set" && w[0] != "player" && w[0] != "show" && !started)
+		{
+			started = true;
+			Send("Start", null);
+		}
+		if (w[0] == "frame" && w.Length <= 2)
+		{
+			Time.deltaTime = w.Length == 2 ? Number(w[1]) : 0.02f;
+			Send("Update", null);
+			Send("OnGUI", null);
+		}
+		else if (w[0] == "click" && w.Length == 3)
+		{
+			GUI.click = new[] { Number(w[1]), Number(w[2]) };
+			Send("OnGUI", null);
+			GUI.click = null;
+		}
+		else if ((w[0] == "enter" || w[0] == "exit") && (w.Length == 2 || w.Length == 3))
+		{
+			string tag = w.Length == 3 ? w[2] : "Player";
+			GameObject other = tag == "Player" ? GameObject.FindGameObjectWithTag(tag) : new GameObject(tag) { tag = tag };
+			Find(w[1]).SendMessage(w[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", other.components.Find(c => c is Collider) ?? other.AddComponent(typeof(Collider)));
+		}
+		else if (w[0] == "player" && w.Length == 4)
+			Find("Player").transform.position = new Vector3(Number(w[1]), Number(w[2]), Number(w[3]));
+		else if (w[0] == "set" && w.Length == 3 && w[1].Contains('.'))
+		{
+			string[] path = w[1].Split('.');
+			Component script = Find(path[0]).components.Find(c => c.GetType().GetField(path[1]) != null) ?? throw new FormatException();
+			FieldInfo field = script.GetType().GetField(path[1]);
+			field.SetValue(script, Convert.ChangeType(w[2], field.FieldType, CultureInfo.InvariantCulture));
+		}
+		else if (w[0] == "show" && w.Length == 1)
+			foreach (GameObject o in GameObject.all)
+			{
+				Vector3 p = o.transform.position;
+				Quaternion q = o.transform.rotation;
+				Texture t = o.renderer.material.mainTexture;
+				Console.WriteLine(FormattableString.Invariant($"{o.name} active={o.active} destroyed={o.destroyed} position={p.x},{p.y},{p.z} rotation={q.x:0.###},{q.y:0.###},{q.z:0.###},{q.w:0.###}") + (t == null ? "" : " texture=" + t.width + "x" + t.height));
+			}
+		else
+			throw new FormatException();
+	}
+
+	static void Send(string message, object value)
+	{
+		foreach (GameObject o in GameObject.all.ToArray())
+			o.SendMessage(message, value);
+	}
+
+	static float Number(string text)
+	{
+		return float.Parse(text, CultureInfo.InvariantCulture);
+	}
+
+	static GameObject Find(string name)
+	{
+		return GameObject.all.Find(o => o.name == name) ?? throw new FormatException();
+	}
+}
