@@ -78,25 +78,25 @@ public static class Scene
 		if (w[0] != "set" && w[0] != "player" && w[0] != "show" && !started)
 		{
 			started = true;
-			Send("Start", null);
+			Send("Start");
 		}
 		if (w[0] == "frame" && w.Length <= 2)
 		{
 			Time.deltaTime = w.Length == 2 ? Number(w[1]) : 0.02f;
-			Send("Update", null);
-			Send("OnGUI", null);
+			Send("Update");
+			Send("OnGUI");
 		}
 		else if (w[0] == "click" && w.Length == 3)
 		{
 			GUI.click = new[] { Number(w[1]), Number(w[2]) };
-			Send("OnGUI", null);
+			Send("OnGUI");
 			GUI.click = null;
 		}
 		else if ((w[0] == "enter" || w[0] == "exit") && (w.Length == 2 || w.Length == 3))
 		{
 			string tag = w.Length == 3 ? w[2] : "Player";
-			GameObject other = tag == "Player" ? GameObject.FindGameObjectWithTag(tag) : new GameObject(tag) { tag = tag };
-			Find(w[1]).SendMessage(w[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", other.components.Find(c => c is Collider) ?? other.AddComponent(typeof(Collider)));
+			Component other = tag == "Player" ? Find(tag).components[0] : new GameObject(tag) { tag = tag }.AddComponent(typeof(Collider));
+			Find(w[1]).SendMessage(w[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", other);
 		}
 		else if (w[0] == "player" && w.Length == 4)
 			Find("Player").transform.position = new Vector3(Number(w[1]), Number(w[2]), Number(w[3]));
@@ -119,10 +119,10 @@ public static class Scene
 			throw new FormatException();
 	}
 
-	static void Send(string message, object value)
+	static void Send(string message)
 	{
 		foreach (GameObject o in GameObject.all.ToArray())
-			o.SendMessage(message, value);
+			o.SendMessage(message);
 	}
 
 	static float Number(string text)
