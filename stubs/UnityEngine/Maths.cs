@@ -32,17 +32,14 @@ namespace UnityEngine
 			return (a - b).magnitude;
 		}
 
-		static Vector3 Cross(Vector3 a, Vector3 b)
+		public Vector3 normalized
 		{
-			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
+			get { return new Vector3(x / magnitude, y / magnitude, z / magnitude); }
 		}
 
-		// The cross product of a and b, scaled to length 1.
-		internal static Vector3 Normal(Vector3 a, Vector3 b)
+		internal static Vector3 Cross(Vector3 a, Vector3 b)
 		{
-			Vector3 c = Cross(a, b);
-			float m = c.magnitude;
-			return new Vector3(c.x / m, c.y / m, c.z / m);
+			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
 	}
 
@@ -65,12 +62,11 @@ namespace UnityEngine
 		// The rotation that turns the z axis to forward, with y up.
 		public static Quaternion LookRotation(Vector3 forward)
 		{
-			float m = forward.magnitude;
-			if (m == 0)
+			if (forward.magnitude == 0)
 				return identity;
-			Vector3 f = new Vector3(forward.x / m, forward.y / m, forward.z / m);
-			Vector3 r = Vector3.Normal(new Vector3(0, 1, 0), f);
-			Vector3 u = Vector3.Normal(f, r);
+			Vector3 f = forward.normalized;
+			Vector3 r = Vector3.Cross(new Vector3(0, 1, 0), f).normalized;
+			Vector3 u = Vector3.Cross(f, r);
 			float t = r.x + u.y + f.z;
 			if (t > 0)
 			{
