@@ -88,7 +88,7 @@ public class Slender: MonoBehaviour
 				SlenderPosition.z = TargetPosition.z - approximationSlender;
 			
 				
-				direction = TargetPosition - slender.transform.position;
+				direction = TargetPosition - SlenderPosition;
 				direction.y = 0;
 				// At normal frame times 1000*deltaTime is above 1, and Slerp clamps it, so this
 				// snaps to face the player.

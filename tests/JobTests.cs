@@ -156,7 +156,7 @@ public class JobTests
 		string output = Run("Slender", "set Slender.TeleportTimer 1", "set Slender.approximationSlenderMin 5", "set Slender.approximationSlenderMax 5", "player 10 3 20",
 			"frame 0.6", "show", "frame 0.6", "frame 0.6", "show");
 		Assert.Contains("Slender active=True destroyed=False position=0,0,0 rotation=0,0,0,1", Shows(output)[0]);
-		Assert.Contains("Slender active=True destroyed=False position=5,0,15 rotation=0,0.23,0,0.973", Shows(output)[1]);
+		Assert.Contains("Slender active=True destroyed=False position=5,0,15 rotation=0,0.383,0,0.924", Shows(output)[1]);
 	}
 
 	[Fact]
