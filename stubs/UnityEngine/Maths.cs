@@ -31,16 +31,6 @@ namespace UnityEngine
 		{
 			return (a - b).magnitude;
 		}
-
-		public Vector3 normalized
-		{
-			get { return new Vector3(x / magnitude, y / magnitude, z / magnitude); }
-		}
-
-		internal static Vector3 Cross(Vector3 a, Vector3 b)
-		{
-			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
-		}
 	}
 
 	public struct Quaternion
@@ -59,32 +49,14 @@ namespace UnityEngine
 			this.w = w;
 		}
 
-		// The rotation that turns the z axis to forward, with y up.
+		// The rotation that turns the z axis to forward, with y up: a turn about y, then a tilt about x.
 		public static Quaternion LookRotation(Vector3 forward)
 		{
 			if (forward.magnitude == 0)
 				return identity;
-			Vector3 f = forward.normalized;
-			Vector3 r = Vector3.Cross(new Vector3(0, 1, 0), f).normalized;
-			Vector3 u = Vector3.Cross(f, r);
-			float t = r.x + u.y + f.z;
-			if (t > 0)
-			{
-				float s = MathF.Sqrt(t + 1) * 2;
-				return new Quaternion((u.z - f.y) / s, (f.x - r.z) / s, (r.y - u.x) / s, s / 4);
-			}
-			if (r.x > u.y && r.x > f.z)
-			{
-				float s = MathF.Sqrt(1 + r.x - u.y - f.z) * 2;
-				return new Quaternion(s / 4, (u.x + r.y) / s, (f.x + r.z) / s, (u.z - f.y) / s);
-			}
-			if (u.y > f.z)
-			{
-				float s = MathF.Sqrt(1 + u.y - r.x - f.z) * 2;
-				return new Quaternion((u.x + r.y) / s, s / 4, (f.y + u.z) / s, (f.x - r.z) / s);
-			}
-			float s3 = MathF.Sqrt(1 + f.z - r.x - u.y) * 2;
-			return new Quaternion((f.x + r.z) / s3, (f.y + u.z) / s3, s3 / 4, (r.y - u.x) / s3);
+			float yaw = MathF.Atan2(forward.x, forward.z) / 2;
+			float pitch = -MathF.Asin(forward.y / forward.magnitude) / 2;
+			return new Quaternion(MathF.Sin(pitch) * MathF.Cos(yaw), MathF.Cos(pitch) * MathF.Sin(yaw), -MathF.Sin(pitch) * MathF.Sin(yaw), MathF.Cos(pitch) * MathF.Cos(yaw));
 		}
 
 		// Spherical interpolation from a to b, t clamped to 0..1.
