@@ -13,8 +13,7 @@ public class fps : MonoBehaviour
 	void OnGUI()
 	{
 		// Rate from the last frame only. For example, a deltaTime of 0.02 s shows 50.
-		float f = 1.0f/Time.deltaTime;
-		GUILayout.Label("FPS = "+f);
+		GUILayout.Label("FPS = "+1.0f/Time.deltaTime);
 		// Buttons map to quality indices 1, 3, 5 and 6. Start applies 1.
 		if(GUI.Button(new Rect(0,Screen.height/2-60,320,120), "minimal" ))
 		{

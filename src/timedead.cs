@@ -38,9 +38,9 @@ public class timedead : MonoBehaviour
 
 	void Update ()
 	{
-		System.DateTime k = System.DateTime.Now;
-		currentHour = k.Hour;
-		currentMinute = k.Minute;
+		System.DateTime now = System.DateTime.Now;
+		currentHour = now.Hour;
+		currentMinute = now.Minute;
 		// The picture advances when timerov drops below 1, which is every 2 seconds after a reset
 		// to 3.
 		timerov-=Time.deltaTime;
