@@ -71,43 +71,43 @@ public static class Scene
 		return null;
 	}
 
-	static void Command(string[] w)
+	static void Command(string[] words)
 	{
-		if (w.Length == 0)
+		if (words.Length == 0)
 			return;
-		if (w[0] != "set" && w[0] != "player" && w[0] != "show" && !started)
+		if (words[0] != "set" && words[0] != "player" && words[0] != "show" && !started)
 		{
 			started = true;
 			Send("Start");
 		}
-		if (w[0] == "frame" && w.Length <= 2)
+		if (words[0] == "frame" && words.Length <= 2)
 		{
-			Time.deltaTime = w.Length == 2 ? Number(w[1]) : 0.02f;
+			Time.deltaTime = words.Length == 2 ? Number(words[1]) : 0.02f;
 			Send("Update");
 			Send("OnGUI");
 		}
-		else if (w[0] == "click" && w.Length == 3)
+		else if (words[0] == "click" && words.Length == 3)
 		{
-			GUI.click = new[] { Number(w[1]), Number(w[2]) };
+			GUI.click = new[] { Number(words[1]), Number(words[2]) };
 			Send("OnGUI");
 			GUI.click = null;
 		}
-		else if ((w[0] == "enter" || w[0] == "exit") && (w.Length == 2 || w.Length == 3))
+		else if ((words[0] == "enter" || words[0] == "exit") && (words.Length == 2 || words.Length == 3))
 		{
-			string tag = w.Length == 3 ? w[2] : "Player";
+			string tag = words.Length == 3 ? words[2] : "Player";
 			Component other = tag == "Player" ? Find(tag).components[0] : new GameObject(tag) { tag = tag }.AddComponent(typeof(Collider));
-			Find(w[1]).SendMessage(w[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", other);
+			Find(words[1]).SendMessage(words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", other);
 		}
-		else if (w[0] == "player" && w.Length == 4)
-			Find("Player").transform.position = new Vector3(Number(w[1]), Number(w[2]), Number(w[3]));
-		else if (w[0] == "set" && w.Length == 3 && w[1].Contains('.'))
+		else if (words[0] == "player" && words.Length == 4)
+			Find("Player").transform.position = new Vector3(Number(words[1]), Number(words[2]), Number(words[3]));
+		else if (words[0] == "set" && words.Length == 3 && words[1].Contains('.'))
 		{
-			string[] path = w[1].Split('.');
+			string[] path = words[1].Split('.');
 			Component script = Find(path[0]).components.Find(c => c.GetType().GetField(path[1]) != null) ?? throw new FormatException();
 			FieldInfo field = script.GetType().GetField(path[1]);
-			field.SetValue(script, Convert.ChangeType(w[2], field.FieldType, CultureInfo.InvariantCulture));
+			field.SetValue(script, Convert.ChangeType(words[2], field.FieldType, CultureInfo.InvariantCulture));
 		}
-		else if (w[0] == "show" && w.Length == 1)
+		else if (words[0] == "show" && words.Length == 1)
 			foreach (GameObject o in GameObject.all)
 			{
 				Vector3 p = o.transform.position;
